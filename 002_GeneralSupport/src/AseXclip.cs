@@ -18,7 +18,7 @@ using ValleZo;
 
 namespace GeneralSupport
 {
-    class AseXclip
+    public class AseXclip
     {
         /// <summary>
         /// These are the dictionary keys under which AutoCAD keeps block clip boundaries, so the

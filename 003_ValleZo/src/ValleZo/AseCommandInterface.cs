@@ -70,9 +70,9 @@ namespace ValleZo
         public static
           void AseSurfaceMgt()
         {
-            // Shown modeless, so the command ends at once and the toolbar stays open while the
+            // Shown modeless, so the command ends at once and the palette stays open while the
             // user keeps working in the drawing.
-            System.Windows.Forms.Form SurfaceOptionsMgt = new AseSurfacesToolBar();
+            System.Windows.Forms.Form SurfaceOptionsMgt = new AseDesign();
             Autodesk.AutoCAD.ApplicationServices.Application.ShowModelessDialog(SurfaceOptionsMgt);
         }
         //======================================================

@@ -24,8 +24,13 @@ using Autodesk.AutoCAD.Geometry;
 
 namespace ValleZo
 {
-	public class AseDesign : System.Windows.Forms.Form
+	public partial class AseDesign : System.Windows.Forms.Form
 	{
+        public AseDesign()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Shared by all instances; it holds whatever aseRefreshDataPath last read and stays null
         /// until that method runs.
@@ -204,7 +209,7 @@ namespace ValleZo
         {
             PavingComponentStatusUpdate("L2");
             // The component codes are L2, L1, CL, R1 and R2, and each is stored exactly as
-            // clicked; of these, only "CL" is matched by the Apply dispatch.
+            // clicked; the Apply dispatch matches each of them.
             AseCommandInterface.sPavingFeatureComponent = "L2";
         }
         private void btnPavingL1_Click(object sender, EventArgs e)
@@ -300,26 +305,99 @@ namespace ValleZo
             // message.
             MessageBox.Show(sPavingSelections);
 
-            // The dispatch compares sPavingFeatureType with the label text "Grade Break", requires
-            // component "CL" and accepts one of three modes. Any other combination falls through
-            // every branch, and only the message is shown.
-            if ((AseCommandInterface.sPavingFeatureType == "Grade Break") &&
-                (AseCommandInterface.sPavingFeatureComponent == "CL") &&
+            // The dispatch compares sPavingFeatureType with the stored code "GB" (which On-Grade
+            // also stores), and calls the grade-break method for the selected component (L2, L1,
+            // CL, R1 or R2) and mode (Define, Undefine or Display). Any other combination falls
+            // through every branch, and only the message is shown.
+            if ((AseCommandInterface.sPavingFeatureType == "GB") &&
+                (AseCommandInterface.sPavingFeatureComponent == "L2") &&
                 (AseCommandInterface.sPavingFeatureMode == "Define"))
+            {
+                AseCommandInterface.PavingFeaturesGradeBreakDefineL2();
+            }
+            else if ((AseCommandInterface.sPavingFeatureType == "GB") &&
+                     (AseCommandInterface.sPavingFeatureComponent == "L1") &&
+                     (AseCommandInterface.sPavingFeatureMode == "Define"))
+            {
+                AseCommandInterface.PavingFeaturesGradeBreakDefineL1();
+            }
+            else if ((AseCommandInterface.sPavingFeatureType == "GB") &&
+                     (AseCommandInterface.sPavingFeatureComponent == "CL") &&
+                     (AseCommandInterface.sPavingFeatureMode == "Define"))
             {
                 AseCommandInterface.PavingFeaturesGradeBreakDefineCL();
             }
-            else if ((AseCommandInterface.sPavingFeatureType == "Grade Break") && 
+            else if ((AseCommandInterface.sPavingFeatureType == "GB") &&
+                     (AseCommandInterface.sPavingFeatureComponent == "R1") &&
+                     (AseCommandInterface.sPavingFeatureMode == "Define"))
+            {
+                AseCommandInterface.PavingFeaturesGradeBreakDefineR1();
+            }
+            else if ((AseCommandInterface.sPavingFeatureType == "GB") &&
+                     (AseCommandInterface.sPavingFeatureComponent == "R2") &&
+                     (AseCommandInterface.sPavingFeatureMode == "Define"))
+            {
+                AseCommandInterface.PavingFeaturesGradeBreakDefineR2();
+            }
+            else if ((AseCommandInterface.sPavingFeatureType == "GB") &&
+                     (AseCommandInterface.sPavingFeatureComponent == "L2") &&
+                     (AseCommandInterface.sPavingFeatureMode == "Undefine"))
+            {
+                AseCommandInterface.PavingFeaturesGradeBreakUndefineL2();
+            }
+            else if ((AseCommandInterface.sPavingFeatureType == "GB") &&
+                     (AseCommandInterface.sPavingFeatureComponent == "L1") &&
+                     (AseCommandInterface.sPavingFeatureMode == "Undefine"))
+            {
+                AseCommandInterface.PavingFeaturesGradeBreakUndefineL1();
+            }
+            else if ((AseCommandInterface.sPavingFeatureType == "GB") &&
                      (AseCommandInterface.sPavingFeatureComponent == "CL") &&
                      (AseCommandInterface.sPavingFeatureMode == "Undefine"))
             {
                 AseCommandInterface.PavingFeaturesGradeBreakUndefineCL();
             }
-            else if ((AseCommandInterface.sPavingFeatureType == "Grade Break") && 
+            else if ((AseCommandInterface.sPavingFeatureType == "GB") &&
+                     (AseCommandInterface.sPavingFeatureComponent == "R1") &&
+                     (AseCommandInterface.sPavingFeatureMode == "Undefine"))
+            {
+                AseCommandInterface.PavingFeaturesGradeBreakUndefineR1();
+            }
+            else if ((AseCommandInterface.sPavingFeatureType == "GB") &&
+                     (AseCommandInterface.sPavingFeatureComponent == "R2") &&
+                     (AseCommandInterface.sPavingFeatureMode == "Undefine"))
+            {
+                AseCommandInterface.PavingFeaturesGradeBreakUndefineR2();
+            }
+            else if ((AseCommandInterface.sPavingFeatureType == "GB") &&
+                     (AseCommandInterface.sPavingFeatureComponent == "L2") &&
+                     (AseCommandInterface.sPavingFeatureMode == "Display"))
+            {
+                AseCommandInterface.PavingFeaturesGradeBreakDisplayL2();
+            }
+            else if ((AseCommandInterface.sPavingFeatureType == "GB") &&
+                     (AseCommandInterface.sPavingFeatureComponent == "L1") &&
+                     (AseCommandInterface.sPavingFeatureMode == "Display"))
+            {
+                AseCommandInterface.PavingFeaturesGradeBreakDisplayL1();
+            }
+            else if ((AseCommandInterface.sPavingFeatureType == "GB") &&
                      (AseCommandInterface.sPavingFeatureComponent == "CL") &&
                      (AseCommandInterface.sPavingFeatureMode == "Display"))
             {
                 AseCommandInterface.PavingFeaturesGradeBreakDisplayCL();
+            }
+            else if ((AseCommandInterface.sPavingFeatureType == "GB") &&
+                     (AseCommandInterface.sPavingFeatureComponent == "R1") &&
+                     (AseCommandInterface.sPavingFeatureMode == "Display"))
+            {
+                AseCommandInterface.PavingFeaturesGradeBreakDisplayR1();
+            }
+            else if ((AseCommandInterface.sPavingFeatureType == "GB") &&
+                     (AseCommandInterface.sPavingFeatureComponent == "R2") &&
+                     (AseCommandInterface.sPavingFeatureMode == "Display"))
+            {
+                AseCommandInterface.PavingFeaturesGradeBreakDisplayR2();
             }
         }
 // end pavings

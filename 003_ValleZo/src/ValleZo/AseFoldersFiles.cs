@@ -13,7 +13,7 @@ using System.IO;
 
 namespace ValleZo
 {
-    class AseFoldersFiles
+    public class AseFoldersFiles
     {
         /// AseFileWriterSingleLine
         /// <summary> writes a single line to a file</summary>

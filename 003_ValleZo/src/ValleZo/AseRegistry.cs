@@ -19,7 +19,7 @@ namespace ValleZo
     /// Every member is static, and all state lives either in the registry or in the public path
     /// fields, so nothing here needs an instance.
     /// </summary>
-    class AseRegistry   // convenience methods for use of Windows Registry
+    public class AseRegistry   // convenience methods for use of Windows Registry
     {
         public static void RegistryRecordStringArray(string KeyName,
                                                      string SubKeyName,
