@@ -30,7 +30,8 @@ namespace AcadStandIn
         {
             Database db = new Database();
             DBObject last = null;
-            List<KeyValuePair<TinVolumeSurface, string[]>> volumes = new List<KeyValuePair<TinVolumeSurface, string[]>>();
+            // Objects that are no lines of their own take their ids once every line has its handle.
+            List<Action> afterwards = new List<Action>();
             foreach (string raw in File.ReadAllLines(path))
             {
                 string line = raw.Split('#')[0];
@@ -43,7 +44,7 @@ namespace AcadStandIn
                     {
                         case "COLOR": entity.ColorIndex = int.Parse(w[1], CultureInfo.InvariantCulture); break;
                         case "XDATA": entity.XDataApplications.Add(w[1]); break;
-                        case "CLIP": Clip((BlockReference)entity, new[] { Point2(w[1]), Point2(w[2]) }); break;
+                        case "CLIP": afterwards.Add(() => Clip((BlockReference)entity, new[] { Point2(w[1]), Point2(w[2]) })); break;
                         default: throw new FormatException("Unknown line in the drawing file: " + raw);
                     }
                     continue;
@@ -69,7 +70,12 @@ namespace AcadStandIn
                     case "TINSURFACE": last = new TinSurface(w[1], w.Skip(2).Select(Point)); break;
                     case "TINVOLUMESURFACE":
                         TinVolumeSurface volume = new TinVolumeSurface(w[1], ObjectId.Null, ObjectId.Null);
-                        volumes.Add(new KeyValuePair<TinVolumeSurface, string[]>(volume, new[] { w[2], w[3] }));
+                        afterwards.Add(() =>
+                        {
+                            volume.BaseSurfaceId = SurfaceNamed(db, w[2]);
+                            volume.ComparisonSurfaceId = SurfaceNamed(db, w[3]);
+                            volume.Rebuild();
+                        });
                         last = volume;
                         break;
                     case "ALIGNMENT": last = new Alignment(w[1]); break;
@@ -79,14 +85,9 @@ namespace AcadStandIn
                 if (last is Entity) ((Entity)last).Layer = w[1];
                 db.Add(last);
                 if (last is Polyline3d)
-                    foreach (PolylineVertex3d vertex in ((Polyline3d)last).Vertices) db.Register(vertex);
+                    foreach (PolylineVertex3d vertex in ((Polyline3d)last).Vertices) afterwards.Add(() => db.Register(vertex));
             }
-            foreach (KeyValuePair<TinVolumeSurface, string[]> volume in volumes)
-            {
-                volume.Key.BaseSurfaceId = SurfaceNamed(db, volume.Value[0]);
-                volume.Key.ComparisonSurfaceId = SurfaceNamed(db, volume.Value[1]);
-                volume.Key.Rebuild();
-            }
+            afterwards.ForEach(action => action());
             return db;
         }
 

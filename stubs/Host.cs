@@ -59,8 +59,14 @@ namespace AcadStandIn
         /// <summary>Types the lines at the command line and runs until they and the queued text are used up.</summary>
         public void Type(params string[] lines)
         {
-            foreach (string line in lines) typed.Enqueue(line);
+            Feed(lines);
             Run();
+        }
+
+        /// <summary>Queues lines of input for the prompts of a call that is not typed.</summary>
+        public void Feed(params string[] lines)
+        {
+            foreach (string line in lines) typed.Enqueue(line);
         }
 
         public void Run()

@@ -1,9 +1,15 @@
 /*
  * 003 ValleZo and 001 AseSurfaceManager: surfaces, volumes and selection, run from their starts in
- * the host.
+ * the host, and ValleZo's public calls for .NET callers.
  */
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.Civil.ApplicationServices;
+using Autodesk.Civil.Land.DatabaseServices;
+using Microsoft.Win32;
+using ValleZo;
 using Xunit;
 
 namespace Tests
@@ -11,6 +17,26 @@ namespace Tests
     public class SurfaceTests : HostTest
     {
         private const string Surfaces = "TINSURFACE Zeta 0,0,1 1,0,1 0,1,1\nTINSURFACE EG 0,0,100 100,0,100 100,100,100 0,100,100\n";
+        private const string Pad = "POLYLINE _ASE-Design-Pads-Polylines 0,0,101 100,0,101 100,100,101 0,100,101 0,0,101\n";
+        private string BaseSurfaceFile { get { return Path.Combine(Folder, "AseVolumesBaseSurface.txt"); } }
+
+        /// <summary>Picks the name in the open surface list and presses its button.</summary>
+        private void WhenSurfaceListShown(string pick, string[] listed = null)
+        {
+            WhenShown("AseSurfacesLibrary", form =>
+            {
+                ListBox names = Find<ListBox>(form, "lbxSurfaceNames");
+                if (listed != null) names.Items.CopyTo(listed, 0);
+                names.SelectedItem = pick;
+                Find<Button>(form, "btnSurfaceListOK").PerformClick();
+            });
+        }
+
+        private TinSurface Surface(string name)
+        {
+            return CivilApplication.ActiveDocument.GetSurfaceIds().Cast<ObjectId>()
+                .Select(id => id.GetObject(OpenMode.ForRead)).OfType<TinSurface>().SingleOrDefault(s => s.Name == name);
+        }
 
         [Fact]
         public void AseSurfaceManagerListsTheSurfacesSorted()
@@ -24,6 +50,125 @@ namespace Tests
             });
             Type("aseSelectSurfaceEG");
             Assert.Equal(new[] { "EG", "Zeta" }, listed);
+        }
+
+        [Fact]
+        public void ValleZoSurfaceListPickBecomesTheBaseSurface()
+        {
+            Open(Surfaces, "ValleZo");
+            string[] listed = new string[2];
+            WhenSurfaceListShown("Zeta", listed);
+            Type("aseSelectSurfaceEG");
+            Assert.Equal(new[] { "EG", "Zeta" }, listed);
+            Assert.Equal("Zeta", AseSurfaces.sSurfaceEG);
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.Name == "AseSurfacesLibrary");
+        }
+
+        [Fact]
+        public void SurfaceLispFunctionsCheckAndCreate()
+        {
+            Open(Surfaces, "ValleZo");
+            Assert.Contains("\"Surface is Defined!\"", Type("(CheckForSurfaceDefinition \"EG\")"));
+            Assert.Contains("\"Could not find surface.\"", Type("(CheckForSurfaceDefinition \"eg\")"));
+            Assert.Contains("\nnil", Type("(SelectUserLayerObjects \"X\")"));
+            Assert.Contains("New TIN surface defined", Type("(CreateEmptySurface \"S1\")"));
+            Assert.Contains("\n\"\"", Type("(CreateEmptySurface \"S1\")"));
+            Assert.Contains("\"ASE FG TIN surface created.\"", Type("(CreateAseTinSurface)"));
+            Assert.Contains("ASE Finished surface already exists!", Type("(CreateAseTinSurface)"));
+            Assert.Equal(new[] { "TINSURFACE S1", "TINSURFACE AseFG.TIN" }, Saved().Skip(2));
+        }
+
+        [Fact]
+        public void EgSurfaceSet2ReadsTheStoredBaseSurface()
+        {
+            Open(Surfaces, "ValleZo");
+            File.WriteAllText(BaseSurfaceFile, "EG\n");
+            Assert.Contains("\n\"EG\"", Type("(EgSurfaceSet2 0 \"" + Folder + "\")"));
+            Assert.Equal("EG", AseSurfaces.sSurfaceEG);
+        }
+
+        [Fact]
+        public void EgSurfaceSet2AsksAgainForAStaleOrMissingName()
+        {
+            Open(Surfaces, "ValleZo");
+            File.WriteAllText(BaseSurfaceFile, "Gone\n");
+            string message = null;
+            WhenMessage(text => { message = text; WhenSurfaceListShown("Zeta"); });
+            Type("(EgSurfaceSet2 0 \"" + Folder + "\")");
+            Assert.Contains("INVALID", message);
+            Assert.Equal("Zeta", File.ReadAllLines(BaseSurfaceFile)[0]);
+
+            File.Delete(BaseSurfaceFile);
+            WhenSurfaceListShown("EG");
+            Assert.Contains("File not found", Type("(EgSurfaceSet2 0 \"" + Folder + "\")"));
+            Assert.Equal("EG", File.ReadAllLines(BaseSurfaceFile)[0]);
+
+            Assert.Contains("The specified data path is INVALID!", Type("(EgSurfaceSet2 0 \"" + Folder + "/none\")"));
+        }
+
+        [Fact]
+        public void EgSurfaceModifyAsksSavesAndReturnsThePick()
+        {
+            Open(Surfaces, "ValleZo");
+            WhenSurfaceListShown("Zeta");
+            Assert.Contains("\n\"Zeta\"", Type("(EgSurfaceModify20121102 0 \"" + Folder + "\")"));
+            Assert.Equal("Zeta", File.ReadAllLines(BaseSurfaceFile)[0]);
+        }
+
+        [Fact]
+        public void AseSurfaceBuildMakesTheFinishedGradeFromTheDesignLayers()
+        {
+            Open(Surfaces + Pad + "LINE C-GRADE 0,0,0 1,1,1\n", "ValleZo");
+            AseSurfaces.arlUserBreaklineLayers.Add("C-GRADE");
+            try
+            {
+                string shown = Type("AseSurfaceBuild");
+                Assert.Contains("[ASE: Surface management  complete!]", shown);
+                Assert.Contains("Command: ( BasinFrameWorkOff )", shown);
+                Assert.Equal(2, Surface("AseFG.TIN").BreaklinesDefinition.Count);
+            }
+            finally
+            {
+                AseSurfaces.arlUserBreaklineLayers.Clear();
+            }
+        }
+
+        [Fact]
+        public void VolumeUpdateComputesCutFillAndNetInCubicYards()
+        {
+            Open(Surfaces + Pad, "ValleZo");
+            AseSurfaces.sSurfaceEG = "EG";
+            AseSurfaces.aseSurfaceVolumeUpdate();
+            Assert.Equal(new[] { "0", "370", "-370" }, new[]
+            {
+                AseSurfaces.sVolumeResultsUnadjustedCut, AseSurfaces.sVolumeResultsUnadjustedFill, AseSurfaces.sVolumeResultsUnadjustedNet
+            });
+            Assert.Contains("TINVOLUMESURFACE AseVolume.TIN EG AseFG.TIN", Saved());
+        }
+
+        [Fact]
+        public void VolumeSurfaceNeedsABaseSurface()
+        {
+            Open(Surfaces + Pad, "ValleZo");
+            AseSurfaces.sSurfaceEG = "---";
+            string message = null;
+            WhenMessage(text => message = text);
+            AseSurfaces.aseDesignCreateVolumeSurface();
+            Assert.Contains("\"Base Surface\" must be established", message);
+            Assert.Null(Surface("AseVolume.TIN"));
+        }
+
+        [Fact]
+        public void InformationAndTestCommands()
+        {
+            Open(Surfaces + "ALIGNMENT A\nALIGNMENT B\nSITE S\n", "ValleZo");
+            Assert.Contains("This drawing contains 2 alignments, 1 sites and 2 surfaces.", Type("acCivil3dInfo"));
+            Assert.Contains("Hello World!", Type("helloworld"));
+            Assert.DoesNotContain("error", Type("ProtoType"));
+            int boxes = 0;
+            WhenMessage(text => { boxes++; WhenMessage(t => { boxes++; WhenMessage(u => boxes++); }); });
+            Assert.Contains("\n(1 \"a\")", Type("(getArg 1 \"a\")"));
+            Assert.Equal(3, boxes);
         }
     }
 }
