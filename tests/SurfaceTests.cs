@@ -2,6 +2,7 @@
  * 003 ValleZo and 001 AseSurfaceManager: surfaces, volumes and selection, run from their starts in
  * the host, and ValleZo's public calls for .NET callers.
  */
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -20,13 +21,13 @@ namespace Tests
         private const string Pad = "POLYLINE _ASE-Design-Pads-Polylines 0,0,101 100,0,101 100,100,101 0,100,101 0,0,101\n";
         private string BaseSurfaceFile { get { return Path.Combine(Folder, "AseVolumesBaseSurface.txt"); } }
 
-        /// <summary>Picks the name in the open surface list and presses its button.</summary>
-        private void WhenSurfaceListShown(string pick, string[] listed = null)
+        /// <summary>Picks the name in the open surface list and presses its button; notes what it listed.</summary>
+        private void WhenSurfaceListShown(string pick, List<string> listed = null)
         {
             WhenShown("AseSurfacesLibrary", form =>
             {
                 ListBox names = Find<ListBox>(form, "lbxSurfaceNames");
-                if (listed != null) names.Items.CopyTo(listed, 0);
+                if (listed != null) listed.AddRange(names.Items.Cast<string>());
                 names.SelectedItem = pick;
                 Find<Button>(form, "btnSurfaceListOK").PerformClick();
             });
@@ -56,7 +57,8 @@ namespace Tests
         public void ValleZoSurfaceListPickBecomesTheBaseSurface()
         {
             Open(Surfaces, "ValleZo");
-            string[] listed = new string[2];
+            AseSurfaces.aSurfacesCollection[2] = "Left by an earlier drawing";
+            List<string> listed = new List<string>();
             WhenSurfaceListShown("Zeta", listed);
             Type("aseSelectSurfaceEG");
             Assert.Equal(new[] { "EG", "Zeta" }, listed);

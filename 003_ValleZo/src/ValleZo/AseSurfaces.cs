@@ -144,7 +144,7 @@ namespace ValleZo
         /// </summary>
         public static string[] SurfacesGetDefined()
         {
-            aSurfacesCollection.Initialize();
+            Array.Clear(aSurfacesCollection, 0, aSurfacesCollection.Length);
             using (Transaction acTrans = Application.DocumentManager.MdiActiveDocument.Database.TransactionManager.StartTransaction())
             {
                 CivilDocument doc = CivilApplication.ActiveDocument;
