@@ -54,7 +54,11 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
 namespace Autodesk.AutoCAD.Windows
 {
-    /// <summary>The host's main window, over the host program's real main form.</summary>
+    /// <summary>
+    /// The host's main window, over the host program's real main form. Under X without a window
+    /// manager (Xvfb) nothing maximises the form and Mono keeps reporting Normal: the window then
+    /// fills the screen's working area itself, and a Normal form that fills it reads as Maximized.
+    /// </summary>
     public class Window
     {
         public enum State { Normal = 0, Minimized = 1, Maximized = 2 }
@@ -66,8 +70,16 @@ namespace Autodesk.AutoCAD.Windows
         public System.Drawing.Size Size { get { return form.Size; } set { form.Size = value; } }
         public State WindowState
         {
-            get { return (State)Enum.Parse(typeof(State), form.WindowState.ToString()); }
-            set { form.WindowState = (FormWindowState)Enum.Parse(typeof(FormWindowState), value.ToString()); }
+            get
+            {
+                if (form.WindowState == FormWindowState.Normal && form.Bounds == Screen.FromControl(form).WorkingArea) return State.Maximized;
+                return (State)Enum.Parse(typeof(State), form.WindowState.ToString());
+            }
+            set
+            {
+                form.WindowState = (FormWindowState)Enum.Parse(typeof(FormWindowState), value.ToString());
+                if (value == State.Maximized && form.WindowState != FormWindowState.Maximized) form.Bounds = Screen.FromControl(form).WorkingArea;
+            }
         }
     }
 }
