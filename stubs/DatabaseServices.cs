@@ -31,14 +31,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public override string ToString() { return "(" + TypeCode + "," + Value + ")"; }
     }
 
-    public class ResultBuffer : IEnumerable, IDisposable
+    public class ResultBuffer : IDisposable
     {
         private readonly List<TypedValue> values = new List<TypedValue>();
         public ResultBuffer() { }
         public ResultBuffer(params TypedValue[] values) { this.values.AddRange(values); }
         public void Add(TypedValue value) { values.Add(value); }
         public TypedValue[] AsArray() { return values.ToArray(); }
-        public IEnumerator GetEnumerator() { return values.GetEnumerator(); }
         public void Dispose() { }
     }
 
