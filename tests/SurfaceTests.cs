@@ -72,7 +72,6 @@ namespace Tests
             Open(Surfaces, "ValleZo");
             Assert.Contains("\"Surface is Defined!\"", Type("(CheckForSurfaceDefinition \"EG\")"));
             Assert.Contains("\"Could not find surface.\"", Type("(CheckForSurfaceDefinition \"eg\")"));
-            Assert.Contains("\nnil", Type("(SelectUserLayerObjects \"X\")"));
             Assert.Contains("New TIN surface defined", Type("(CreateEmptySurface \"S1\")"));
             Assert.Contains("\n\"\"", Type("(CreateEmptySurface \"S1\")"));
             Assert.Contains("\"ASE FG TIN surface created.\"", Type("(CreateAseTinSurface)"));
@@ -120,14 +119,23 @@ namespace Tests
         [Fact]
         public void AseSurfaceBuildMakesTheFinishedGradeFromTheDesignLayers()
         {
-            Open(Surfaces + Pad + "LINE C-GRADE 0,0,0 1,1,1\n", "ValleZo");
-            AseSurfaces.arlUserBreaklineLayers.Add("C-GRADE");
+            Open("POLYLINE _ASE-Design-Pads-Ties 0,0,100 200,0,100 200,200,100 0,200,100 0,0,100\n" +
+                 "POLYLINE MyLayer 50,100,103 150,100,103\nTINSURFACE EG 0,0,100 200,0,100 200,200,100 0,200,100\n", "ValleZo");
+            AseSurfaces.sSurfaceEG = "EG";
             try
             {
+                Assert.DoesNotContain("Adding user's gradings", Type("AseSurfaceBuild"));
+                AseSurfaces.aseSurfaceVolumeUpdate();
+                Assert.Equal("0", AseSurfaces.sVolumeResultsUnadjustedFill);
+                Assert.Contains("\nnil", Type("(SelectUserLayerObjects \"MyLayer\")"));
                 string shown = Type("AseSurfaceBuild");
+                Assert.Contains("[ASE: Adding user's gradings to FG surface...]", shown);
                 Assert.Contains("[ASE: Surface management  complete!]", shown);
                 Assert.Contains("Command: ( BasinFrameWorkOff )", shown);
                 Assert.Equal(2, Surface("AseFG.TIN").BreaklinesDefinition.Count);
+                AseSurfaces.aseSurfaceVolumeUpdate();
+                Assert.Equal("0", AseSurfaces.sVolumeResultsUnadjustedCut);
+                Assert.True(double.Parse(AseSurfaces.sVolumeResultsUnadjustedFill) > 0, AseSurfaces.sVolumeResultsUnadjustedFill);
             }
             finally
             {

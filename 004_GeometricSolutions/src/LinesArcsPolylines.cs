@@ -148,7 +148,7 @@ namespace GeometricSolutions {
 
 		/// <summary>
 		/// This function computes the Midpoint of an Arc.  The rotation angle of the midpoint is the arc start angle plus half
-		/// of the arc sector angle; the midpoint lies at the arc radius from the supplied data point along that angle.
+		/// of the arc sector angle; the midpoint lies at the arc radius from the arc center along that angle.
 		/// </summary>
 		/// <param name="LispArguments">Eight Lisp arguments: data point, arc center, arc start point, arc radius, arc start angle,
 		/// arc end angle, arc sector angle and one further real value.</param>
@@ -167,8 +167,7 @@ namespace GeometricSolutions {
 				return LispArguments;
 			} else {
 				TypedValue tv1 = (TypedValue)aLispArgs.GetValue(0);
-				// The data point, not the arc center, is the origin the midpoint is measured from,
-				// so callers wanting a point on the arc pass the center here.
+				// The data point is read but not used; the midpoint is measured from the arc center.
 				Autodesk.AutoCAD.Geometry.Point3d dPointIn = (Autodesk.AutoCAD.Geometry.Point3d)tv1.Value;					// Retrieve the Data Point from Lisp Arguments
 
 				var tv2 = (TypedValue)aLispArgs.GetValue(1);
@@ -186,14 +185,14 @@ namespace GeometricSolutions {
 				var dReserved = (double)((TypedValue)aLispArgs.GetValue(7)).Value;		// Retrieve the last real value from Lisp Arguments
 
 				// The start angle plus half the sweep points at the middle of the arc. Example:
-				// start 0 and sector PI give PI/2; with radius 2 and data point (1,1), the result
-				// is about (1,3).
+				// start 0 and sector PI give PI/2; with radius 2 and arc center (0,0), the result
+				// is about (0,2).
 				dRoteAngle = arcStartAngle + dRoteAngle / 2;								// Compute the rotation angle of the arc mid point
 				// Cos and Sin take radians, so both angle arguments must be in radians.
-				double midPtX = dPointIn.X + arcRadius * Math.Cos(dRoteAngle);										// Compute the x coordinate of the arc mid point
-				double midPtY = dPointIn.Y + arcRadius * Math.Sin(dRoteAngle);										// Compute the y coordinate of the arc mid point
+				double midPtX = dArcCenter.X + arcRadius * Math.Cos(dRoteAngle);										// Compute the x coordinate of the arc mid point
+				double midPtY = dArcCenter.Y + arcRadius * Math.Sin(dRoteAngle);										// Compute the y coordinate of the arc mid point
 
-				// Z is always set to 0, so any elevation on the data point is dropped and the
+				// Z is always set to 0, so any elevation on the arc center is dropped and the
 				// result lies in the XY plane.
 				var dMidPoint = new Point3d(midPtX, midPtY, 0);
 

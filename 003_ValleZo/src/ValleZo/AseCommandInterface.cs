@@ -168,9 +168,9 @@ namespace ValleZo
             string userLayerName =
                 (string)((TypedValue)argArray.GetValue(0)).Value;
 
-            // The result of the existence check is not passed back, since this method returns
-            // nothing to the LISP caller.
-            AseSurfaces.DoesSurfaceExist(userLayerName);
+            // The layer joins the user's breakline layers that AseSurfaceBuild adds to AseFG.TIN;
+            // nothing is returned to the LISP caller.
+            AseSurfaces.arlUserBreaklineLayers.Add(userLayerName);
         }
         //===============================
         [LispFunction("EgSurfaceSet2")]
