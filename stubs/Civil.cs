@@ -139,6 +139,9 @@ namespace Autodesk.Civil.Land.DatabaseServices
         public double UnadjustedCutVolume { get; internal set; }
         public double UnadjustedFillVolume { get; internal set; }
         public double UnadjustedNetVolume { get; internal set; }
+        public double AdjustedCutVolume { get { return UnadjustedCutVolume * CutFactor; } }
+        public double AdjustedFillVolume { get { return UnadjustedFillVolume * FillFactor; } }
+        public double AdjustedNetVolume { get { return AdjustedCutVolume - AdjustedFillVolume; } }
         public double CutFactor { get; internal set; }
         public double FillFactor { get; internal set; }
     }
@@ -147,7 +150,7 @@ namespace Autodesk.Civil.Land.DatabaseServices
     {
         private const int GridCells = 200;
         internal ObjectId BaseSurfaceId, ComparisonSurfaceId;
-        private VolumeSurfaceProperties properties = new VolumeSurfaceProperties { CutFactor = 1.0, FillFactor = 1.0 };
+        internal VolumeSurfaceProperties properties = new VolumeSurfaceProperties { CutFactor = 1.0, FillFactor = 1.0 };
 
         internal TinVolumeSurface(string name, ObjectId baseSurface, ObjectId comparisonSurface) : base(name)
         {
@@ -189,7 +192,7 @@ namespace Autodesk.Civil.Land.DatabaseServices
             properties = new VolumeSurfaceProperties
             {
                 UnadjustedCutVolume = cut, UnadjustedFillVolume = fill, UnadjustedNetVolume = cut - fill,
-                CutFactor = 1.0, FillFactor = 1.0
+                CutFactor = properties.CutFactor, FillFactor = properties.FillFactor
             };
         }
     }

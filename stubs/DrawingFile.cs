@@ -5,7 +5,8 @@
  *   LINE <layer> <x,y,z> <x,y,z>                    ARC <layer> <cx,cy,cz> <radius> <start> <end>
  *   CIRCLE <layer> <cx,cy,cz> <radius>              LWPOLYLINE <layer> <x,y> <x,y> ...
  *   POLYLINE <layer> <x,y,z> ... (a 3D polyline)    INSERT <layer> <block> <x,y,z> [<scale> [<rotation>]]
- *   TINSURFACE <name> [<x,y,z> ...]                 TINVOLUMESURFACE <name> <base-surface> <comparison-surface>
+ *   TINSURFACE <name> [<x,y,z> ...]
+ *   TINVOLUMESURFACE <name> <base-surface> <comparison-surface> [<cut-factor> <fill-factor>]
  *   ALIGNMENT <name>                                SITE <name>
  *   indented: COLOR <n>, XDATA <application>, on an INSERT CLIP <x,y> <x,y>
  */
@@ -70,6 +71,7 @@ namespace AcadStandIn
                     case "TINSURFACE": last = new TinSurface(w[1], w.Skip(2).Select(Point)); break;
                     case "TINVOLUMESURFACE":
                         TinVolumeSurface volume = new TinVolumeSurface(w[1], ObjectId.Null, ObjectId.Null);
+                        if (w.Length > 5) volume.properties = new VolumeSurfaceProperties { CutFactor = Number(w[4]), FillFactor = Number(w[5]) };
                         afterwards.Add(() =>
                         {
                             volume.BaseSurfaceId = SurfaceNamed(db, w[2]);
@@ -132,7 +134,8 @@ namespace AcadStandIn
                 {
                     TinVolumeSurface v = (TinVolumeSurface)o;
                     lines.Add("TINVOLUMESURFACE " + v.Name + " " + ((Surface)v.BaseSurfaceId.GetObject(OpenMode.ForRead)).Name + " "
-                              + ((Surface)v.ComparisonSurfaceId.GetObject(OpenMode.ForRead)).Name);
+                              + ((Surface)v.ComparisonSurfaceId.GetObject(OpenMode.ForRead)).Name + " "
+                              + Text(v.GetVolumeProperties().CutFactor) + " " + Text(v.GetVolumeProperties().FillFactor));
                 }
                 else if (o is TinSurface) lines.Add(string.Join(" ", new[] { "TINSURFACE", ((TinSurface)o).Name }.Concat(((TinSurface)o).Points.Select(Text))));
                 else if (o is Alignment) lines.Add("ALIGNMENT " + ((Alignment)o).Name);

@@ -48,6 +48,9 @@ namespace Tests
             WhenMessage(text => message = text);
             Assert.Equal("", Click(palette, "btnPavingFeatureIntersection", "btnPavingModeDefine", "btnPavingApplySelections").Trim());
             Assert.Equal("1) IX\r\n2) CL\r\n3) Define", message);
+            WhenMessage(text => message = text);
+            Assert.Equal("", Click(palette, "btnPavingFeatureOnGrade", "btnPavingApplySelections").Trim());
+            Assert.Equal("1) OG\r\n2) CL\r\n3) Define", message);
             Assert.Contains("Unknown command \"DATA_EDIT_BC-HT\".", Click(palette, "btnPavingModeEdit"));
 
             WhenShown("AseSurfacesLibrary", list =>

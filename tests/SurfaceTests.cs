@@ -92,12 +92,14 @@ namespace Tests
         public void EgSurfaceSet2AsksAgainForAStaleOrMissingName()
         {
             Open(Surfaces, "ValleZo");
-            File.WriteAllText(BaseSurfaceFile, "Gone\n");
+            File.WriteAllText(BaseSurfaceFile, "Zeta\n");
+            Assert.Contains("\n\"Zeta\"", Type("(EgSurfaceSet2 0 \"" + Folder + "\")"));
+            Surface("Zeta").Name = "Gone";
             string message = null;
-            WhenMessage(text => { message = text; WhenSurfaceListShown("Zeta"); });
+            WhenMessage(text => { message = text; WhenSurfaceListShown("Gone"); });
             Type("(EgSurfaceSet2 0 \"" + Folder + "\")");
             Assert.Contains("INVALID", message);
-            Assert.Equal("Zeta", File.ReadAllLines(BaseSurfaceFile)[0]);
+            Assert.Equal("Gone", File.ReadAllLines(BaseSurfaceFile)[0]);
 
             File.Delete(BaseSurfaceFile);
             WhenSurfaceListShown("EG");
@@ -153,7 +155,15 @@ namespace Tests
             {
                 AseSurfaces.sVolumeResultsUnadjustedCut, AseSurfaces.sVolumeResultsUnadjustedFill, AseSurfaces.sVolumeResultsUnadjustedNet
             });
-            Assert.Contains("TINVOLUMESURFACE AseVolume.TIN EG AseFG.TIN", Saved());
+            Assert.Contains("TINVOLUMESURFACE AseVolume.TIN EG AseFG.TIN 1 1", Saved());
+
+            Open(Surfaces + Pad + "TINSURFACE AseFG.TIN\nTINVOLUMESURFACE AseVolume.TIN EG AseFG.TIN 1.25 0.8\n", "ValleZo");
+            AseSurfaces.aseSurfaceVolumeUpdate();
+            Assert.Equal(new[] { "0", "370", "-370", "0", "296", "-296" }, new[]
+            {
+                AseSurfaces.sVolumeResultsUnadjustedCut, AseSurfaces.sVolumeResultsUnadjustedFill, AseSurfaces.sVolumeResultsUnadjustedNet,
+                AseSurfaces.sVolumeResultsAdjustedCut, AseSurfaces.sVolumeResultsAdjustedFill, AseSurfaces.sVolumeResultsAdjustedNet
+            });
         }
 
         [Fact]

@@ -130,7 +130,7 @@ namespace ValleZo
         private void PavingFeatureOnGrade_Click(object sender, EventArgs e)
         {
             PavingFeatureLabelStatusUpdate("On-Grade");
-            AseCommandInterface.sPavingFeatureType = "GB";
+            AseCommandInterface.sPavingFeatureType = "OG";
         }
         private void PavingFeatureVerticalCurve_Click(object sender, EventArgs e)
         {
@@ -305,10 +305,10 @@ namespace ValleZo
             // message.
             MessageBox.Show(sPavingSelections);
 
-            // The dispatch compares sPavingFeatureType with the stored code "GB" (which On-Grade
-            // also stores), and calls the grade-break method for the selected component (L2, L1,
-            // CL, R1 or R2) and mode (Define, Undefine or Display). Any other combination falls
-            // through every branch, and only the message is shown.
+            // The dispatch compares sPavingFeatureType with the stored code "GB", and calls the
+            // grade-break method for the selected component (L2, L1, CL, R1 or R2) and mode
+            // (Define, Undefine or Display). Any other combination falls through every branch,
+            // and only the message is shown.
             if ((AseCommandInterface.sPavingFeatureType == "GB") &&
                 (AseCommandInterface.sPavingFeatureComponent == "L2") &&
                 (AseCommandInterface.sPavingFeatureMode == "Define"))

@@ -34,13 +34,12 @@ namespace ValleZo
             // The extension is appended with no dot, so it must include its own. For example,
             // ("C:/Temp", "log", ".txt") writes C:/Temp\log.txt. StreamWriter replaces an existing
             // file and writes UTF-8.
-            writer = new StreamWriter(sPath + "\\" + sFileName + sExtension);
-            writer.WriteLine(sFileContents);
-            
-            // Close flushes the buffered line to disk and releases the file; until then the file
-            // stays open.
-            writer.Close();
-            writer.Dispose();
+            // Leaving the using block flushes the buffered line to disk and releases the file, also
+            // when the write fails.
+            using (writer = new StreamWriter(sPath + "\\" + sFileName + sExtension))
+            {
+                writer.WriteLine(sFileContents);
+            }
         }
         ///-------------------------------------------------------------------------
         /// AseFileWriterMultiLine
@@ -66,16 +65,17 @@ namespace ValleZo
 
             // Unlike the single-line writer, this one inserts a dot, so the extension is passed
             // without one. "txt" gives name.txt, while ".txt" gives name..txt.
-            writer = new StreamWriter(sPath + @"\" + sFileName + "."
-                                                       + sExtension);
             // Each element is cast to string as it is read, so a non-string element throws
-            // InvalidCastException. Lines are written in list order.
-            foreach (string sLine in arlFileContents)
+            // InvalidCastException; the using block still closes the file. Lines are written in
+            // list order.
+            using (writer = new StreamWriter(sPath + @"\" + sFileName + "."
+                                                       + sExtension))
             {
-                writer.WriteLine(sLine);
+                foreach (string sLine in arlFileContents)
+                {
+                    writer.WriteLine(sLine);
+                }
             }
-            writer.Close();
-            writer.Dispose();
         }
 
         public static string aseReadFileFirstLine(string sFilePathName)

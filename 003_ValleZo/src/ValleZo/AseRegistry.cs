@@ -25,10 +25,9 @@ namespace ValleZo
                                                      string SubKeyName,
                                                      string[] StringArray)
         {
-            // Writes directly on the HKEY_CURRENT_USER root rather than under a key path, using
-            // KeyName and SubKeyName joined with no separator as the value name; for example "A"
-            // and "B" give a value named "AB". The array is stored as a MultiString.
-            Microsoft.Win32.Registry.CurrentUser.SetValue(KeyName + SubKeyName, StringArray);
+            // Writes the value SubKeyName under the full key path KeyName, where
+            // RegKeyStringArrayGet reads it. The array is stored as a MultiString.
+            Microsoft.Win32.Registry.SetValue(KeyName, SubKeyName, StringArray);
         }
 
         public static void RegKeyStoreInt(string KeyName,

@@ -44,8 +44,8 @@ namespace ValleZo
         /// </summary>
         public static string[] aSurfacesCollection = new string[100];
         /// <summary>
-        /// Receives surface names from SurfacesGetDefined2, which returns this same list instance
-        /// to its callers; nothing in this class clears it.
+        /// Receives surface names from SurfacesGetDefined2, which clears it, refills it and returns
+        /// this same list instance to its callers.
         /// </summary>
         public static ArrayList arlSurfaces = new ArrayList();
         /// <summary>
@@ -116,9 +116,11 @@ namespace ValleZo
         public static ArrayList SurfacesGetDefined2()
         {
             // Opens a transaction only so the surface objects can be read, and never commits it.
-            // Each call appends every current surface name to the static arlSurfaces and returns
-            // that list. EgSurfaceLoadString only tests the list with Contains, which is an exact,
+            // Each call clears the static arlSurfaces, adds every current surface name and returns
+            // that list, so a surface deleted or renamed since an earlier call is not listed.
+            // EgSurfaceLoadString only tests the list with Contains, which is an exact,
             // case-sensitive match.
+            arlSurfaces.Clear();
             using (Transaction acTrans = Application.DocumentManager.MdiActiveDocument.Database.TransactionManager.StartTransaction())
             {
                 CivilDocument doc = CivilApplication.ActiveDocument;
@@ -257,13 +259,13 @@ namespace ValleZo
                     sVolumeResultsUnadjustedNet = Convert.ToInt64(VolumeResults.UnadjustedNetVolume / 27).ToString();
 
                     // Adjusted Cut
-                    sVolumeResultsAdjustedCut = Convert.ToInt64(VolumeResults.UnadjustedCutVolume / 27).ToString();
+                    sVolumeResultsAdjustedCut = Convert.ToInt64(VolumeResults.AdjustedCutVolume / 27).ToString();
 
                     // Adjusted Fill
-                    sVolumeResultsAdjustedFill = Convert.ToInt64(VolumeResults.UnadjustedFillVolume / 27).ToString();
+                    sVolumeResultsAdjustedFill = Convert.ToInt64(VolumeResults.AdjustedFillVolume / 27).ToString();
 
                     // Adjusted Net
-                    sVolumeResultsAdjustedNet = Convert.ToInt64(VolumeResults.UnadjustedNetVolume / 27).ToString();
+                    sVolumeResultsAdjustedNet = Convert.ToInt64(VolumeResults.AdjustedNetVolume / 27).ToString();
 
                     // Factor Cut
                     sVolumeResultsFactorCut = Convert.ToInt64(VolumeResults.CutFactor).ToString();
@@ -1147,7 +1149,7 @@ namespace ValleZo
                     // backslashes added for them. Example: a name My"EG is sent as My\"EG.
                     mdiAcadDocument.SendStringToExecute(
                         "( CreateEmptyTinVolumeSurface " +
-                        "( List " + "\" " +
+                        "( List " + "\"" +
                         sSurfaceTinVolume.ToString() + "\"" + "\"" +
                         sSurfaceEG.ToString().Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"" + "\"" +
                         sAseFgTinName + "\"" + ")) ",
