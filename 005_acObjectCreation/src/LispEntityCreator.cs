@@ -109,10 +109,9 @@ namespace acObjectCreation
             // The first argument must arrive as a 3D point for this cast to Point3d to succeed.
             Point3d pt = (Point3d)((TypedValue)inArgs.GetValue(0)).Value;
             double rad = (double)Convert.ToDouble(((TypedValue)inArgs.GetValue(1)).Value);
-            // The angles are unboxed directly, so they must arrive as reals; an integer such as 0
-            // instead of 0.0 makes this cast throw InvalidCastException.
-            double ang1 = (double)((TypedValue)inArgs.GetValue(2)).Value;
-            double ang2 = (double)((TypedValue)inArgs.GetValue(3)).Value;
+            // The angles are converted like the radius, so an integer such as 0 is taken as 0.0.
+            double ang1 = Convert.ToDouble(((TypedValue)inArgs.GetValue(2)).Value);
+            double ang2 = Convert.ToDouble(((TypedValue)inArgs.GetValue(3)).Value);
             ObjectId objId = AddArc(pt, rad, ang1, ang2);
 
             TypedValue[] outArgs = new TypedValue[]
@@ -266,13 +265,13 @@ namespace acObjectCreation
                 {
                     // With i starting at 1 and stepping by 2, an array of length 6 runs the loop
                     // for i = 1 and 3 and reads indices 1-2 and 3-4; index 0 and the last element
-                    // are never read, and the coordinates must be reals for this unboxing cast.
-                    double x = (double)((TypedValue)Vertices.GetValue(i)).Value;
-                    double y = (double)((TypedValue)Vertices.GetValue(i + 1)).Value;
-                    // Inserting at index 0 puts each new vertex in front, so the stored vertex
-                    // order is the reverse of the argument order; bulge 0 and widths 0 make every
-                    // segment straight and thin.
-                    acPoly.AddVertexAt(0, new Point2d(x, y), 0, 0, 0);
+                    // are never read; a whole-number coordinate is converted like a real.
+                    double x = Convert.ToDouble(((TypedValue)Vertices.GetValue(i)).Value);
+                    double y = Convert.ToDouble(((TypedValue)Vertices.GetValue(i + 1)).Value);
+                    // Inserting at index (i - 1) / 2 appends each new vertex, so the stored vertex
+                    // order is the argument order; bulge 0 and widths 0 make every segment
+                    // straight and thin.
+                    acPoly.AddVertexAt((i - 1) / 2, new Point2d(x, y), 0, 0, 0);
                 }//--for
 
                 //--add the polyline to model space
