@@ -21,16 +21,18 @@ namespace AseSurfaceManager
     public class AseSurfaces
     {       
         /// <summary>
-        /// Fixed capacity of 100 names, shared by every call; slots beyond the last surface stay
-        /// null.
+        /// Starts with 100 slots, shared by every call; SurfacesGetDefined replaces it with a larger
+        /// array for a drawing with more surfaces. Slots beyond the last surface stay null.
         /// </summary>
         public static string[] aSurfacesCollection = new string[100];
         
         [CommandMethod("aseSelectSurfaceEG")]
         public static void aseSelectSurfaceEG()
         {
-            Form AseSurfacesDialog = new AseSurfacesLibrary();
-            AcadApp.ShowModalDialog(AseSurfacesDialog);
+            using (Form AseSurfacesDialog = new AseSurfacesLibrary())
+            {
+                AcadApp.ShowModalDialog(AseSurfacesDialog);
+            }
         }
         #region Methods
         public static string[] SurfacesGetDefined()
@@ -45,6 +47,10 @@ namespace AseSurfaceManager
                 ObjectIdCollection surfaceIds = civDoc.GetSurfaceIds();
                 if (surfaceIds.Count > 0)
                 {
+                    if (surfaceIds.Count > aSurfacesCollection.Length)
+                    {
+                        aSurfacesCollection = new string[surfaceIds.Count];
+                    }
                     int i = 0;
                     foreach (ObjectId id in surfaceIds)
                     {

@@ -132,11 +132,12 @@ namespace ValleZo
         [CommandMethod("aseSelectSurfaceEG")]
         public static void aseSelectSurfaceEG()
         {
-            System.Windows.Forms.Form acSurfaceNamesLib = new AseSurfacesLibrary();
-
-            // Modal, so when this command returns AseSurfaces.sSurfaceEG holds the last name
-            // picked in the list, or its earlier value if nothing was picked.
-            Application.ShowModalDialog(acSurfaceNamesLib);
+            using (System.Windows.Forms.Form acSurfaceNamesLib = new AseSurfacesLibrary())
+            {
+                // Modal, so when this command returns AseSurfaces.sSurfaceEG holds the last name
+                // picked in the list, or its earlier value if nothing was picked.
+                Application.ShowModalDialog(acSurfaceNamesLib);
+            }
         }
         //===========================================
         // Ase Surface Methods  (LispFunction) //

@@ -141,8 +141,10 @@ namespace ValleZo
         }
 
         /// <summary>
-        /// Copies surface names into the 100-slot static array, starting at index 0 in the order
-        /// GetSurfaceIds yields them, and returns that same array rather than a copy.
+        /// Copies surface names into the static array (100 slots, replaced by a larger one when the
+        /// drawing has 100 surfaces or more, so a null always follows the last name), starting at
+        /// index 0 in the order GetSurfaceIds yields them, and returns that same array rather than
+        /// a copy.
         /// </summary>
         public static string[] SurfacesGetDefined()
         {
@@ -154,6 +156,10 @@ namespace ValleZo
 
                 if (ids.Count > 0)
                 {
+                    if (ids.Count >= aSurfacesCollection.Length)
+                    {
+                        aSurfacesCollection = new string[ids.Count + 1];
+                    }
                     int j = 0;
                     foreach (ObjectId i in ids)
                     {
