@@ -44,6 +44,8 @@ namespace Tests
             Type("WindowPositionStore", "WindowSizeStore");
             Assert.Equal(new object[] { location.X, location.Y, size.Width, size.Height, "Maximized" },
                          new[] { "PositionX", "PositionY", "Width", "Height", "State" }.Select(v => Registry.GetValue(WindowKey, v, null)));
+            Assert.Null(Registry.CurrentUser.OpenSubKey("HKEY_CURRENT_USER"));
+            Assert.Empty(Registry.CurrentUser.OpenSubKey(@"Software\MellaRix\AutoCAD\Window").GetSubKeyNames());
 
             Registry.SetValue(WindowKey, "PositionX", 30);
             Registry.SetValue(WindowKey, "PositionY", 40);

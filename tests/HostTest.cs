@@ -26,7 +26,7 @@ namespace Tests
         protected HostTest()
         {
             Directory.CreateDirectory(Folder);
-            foreach (string key in new[] { @"Software\PrideRa", @"Software\MellaRix", "HKEY_CURRENT_USER" })
+            foreach (string key in new[] { @"Software\PrideRa", @"Software\MellaRix" })
                 Registry.CurrentUser.DeleteSubKeyTree(key, false);
         }
 

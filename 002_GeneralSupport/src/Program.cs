@@ -47,13 +47,13 @@ namespace GeneralSupport
 
             if (Registry.GetValue("HKEY_CURRENT_USER\\Software\\MellaRix\\AutoCAD\\Window", "PositionX", null) == null)
             {
-                Registry.CurrentUser.CreateSubKey("HKEY_CURRENT_USER\\Software\\MellaRix\\AutoCAD\\Window\\PositionX");
+                Registry.CurrentUser.CreateSubKey("Software\\MellaRix\\AutoCAD\\Window").Close();
             }
             if (Registry.GetValue("HKEY_CURRENT_USER\\Software\\MellaRix\\AutoCAD\\Window", "PositionY", null) == null)
             {
-                Registry.CurrentUser.CreateSubKey("HKEY_CURRENT_USER\\Software\\MellaRix\\AutoCAD\\Window\\PositionY");
+                Registry.CurrentUser.CreateSubKey("Software\\MellaRix\\AutoCAD\\Window").Close();
             }
-            Registry.CurrentUser.CreateSubKey("HKEY_CURRENT_USER\\Software\\MellaRix\\AutoCAD\\Window\\State");
+            Registry.CurrentUser.CreateSubKey("Software\\MellaRix\\AutoCAD\\Window").Close();
 
             // SetValue with an int writes a DWORD, which WindowResizeForTep later casts straight
             // back to int.
@@ -94,11 +94,11 @@ namespace GeneralSupport
 
             if (Registry.GetValue("HKEY_CURRENT_USER\\Software\\MellaRix\\AutoCAD\\Window", "Width", null) == null)
             {
-                Registry.CurrentUser.CreateSubKey("HKEY_CURRENT_USER\\Software\\MellaRix\\AutoCAD\\Window\\Width");
+                Registry.CurrentUser.CreateSubKey("Software\\MellaRix\\AutoCAD\\Window").Close();
             }
             if (Registry.GetValue("HKEY_CURRENT_USER\\Software\\MellaRix\\AutoCAD\\Window", "Height", null) == null)
             {
-                Registry.CurrentUser.CreateSubKey("HKEY_CURRENT_USER\\Software\\MellaRix\\AutoCAD\\Window\\Height");
+                Registry.CurrentUser.CreateSubKey("Software\\MellaRix\\AutoCAD\\Window").Close();
             }
 
             Registry.SetValue("HKEY_CURRENT_USER\\Software\\MellaRix\\AutoCAD\\Window", "Width", width);
@@ -188,10 +188,12 @@ namespace GeneralSupport
         [CommandMethod("PavingReferenceSelectNet")]
         public void PavingReferenceSelectNet()
         {
-            Form PavingReferenceSelect = new PavingReference();
-            // ShowModalDialog blocks until the dialog closes, and the dialog's Apply button writes
-            // the chosen references to the registry itself.
-            Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(PavingReferenceSelect);
+            using (Form PavingReferenceSelect = new PavingReference())
+            {
+                // ShowModalDialog blocks until the dialog closes, and the dialog's Apply button
+                // writes the chosen references to the registry itself.
+                Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(PavingReferenceSelect);
+            }
         }
     }
 }
