@@ -56,7 +56,7 @@ namespace AseSurfaceManager
                     {
                         Autodesk.Civil.Land.DatabaseServices.Surface surface =
                             id.GetObject(OpenMode.ForRead) as Autodesk.Civil.Land.DatabaseServices.Surface ;
-                        aSurfacesCollection[i] = surface.Name.ToString();
+                        aSurfacesCollection[i] = surface.Name;
                         i++;
                     }
                 }

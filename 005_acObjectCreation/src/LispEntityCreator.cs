@@ -35,7 +35,7 @@ namespace acObjectCreation
 
             //--cast to append TypedValues
             Point3d pt = (Point3d)((TypedValue)inArgs.GetValue(0)).Value;
-            double rad = (double)Convert.ToDouble(((TypedValue)inArgs.GetValue(1)).Value);
+            double rad = Convert.ToDouble(((TypedValue)inArgs.GetValue(1)).Value);
 
             ObjectId objId = AddCircle(pt, rad);
 
@@ -108,7 +108,7 @@ namespace acObjectCreation
 
             // The first argument must arrive as a 3D point for this cast to Point3d to succeed.
             Point3d pt = (Point3d)((TypedValue)inArgs.GetValue(0)).Value;
-            double rad = (double)Convert.ToDouble(((TypedValue)inArgs.GetValue(1)).Value);
+            double rad = Convert.ToDouble(((TypedValue)inArgs.GetValue(1)).Value);
             // The angles are converted like the radius, so an integer such as 0 is taken as 0.0.
             double ang1 = Convert.ToDouble(((TypedValue)inArgs.GetValue(2)).Value);
             double ang2 = Convert.ToDouble(((TypedValue)inArgs.GetValue(3)).Value);

@@ -231,7 +231,7 @@ namespace CS
                                                              OpenMode.ForRead) as Entity;
                             if (acEnt != null)
                             {
-                                returnLayerList.Add(acEnt.Layer.ToString());
+                                returnLayerList.Add(acEnt.Layer);
                             }
                         }
                     }

@@ -132,7 +132,7 @@ namespace ValleZo
                     {
                         Surface acSurface;
                         acSurface = i.GetObject(OpenMode.ForRead) as Surface;
-                        arlSurfaces.Add(acSurface.Name.ToString());
+                        arlSurfaces.Add(acSurface.Name);
                     }
                 }
                 acTrans.Dispose();
@@ -165,7 +165,7 @@ namespace ValleZo
                     {
                         Surface acSurface;
                         acSurface = i.GetObject(OpenMode.ForRead) as Surface;
-                        aSurfacesCollection[j] = acSurface.Name.ToString();
+                        aSurfacesCollection[j] = acSurface.Name;
                         j++;
                     }
                 }
@@ -1156,8 +1156,8 @@ namespace ValleZo
                     mdiAcadDocument.SendStringToExecute(
                         "( CreateEmptyTinVolumeSurface " +
                         "( List " + "\"" +
-                        sSurfaceTinVolume.ToString() + "\"" + "\"" +
-                        sSurfaceEG.ToString().Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"" + "\"" +
+                        sSurfaceTinVolume + "\"" + "\"" +
+                        sSurfaceEG.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"" + "\"" +
                         sAseFgTinName + "\"" + ")) ",
                         true, // activate the document
                         false, // don't wrap up an inactive document

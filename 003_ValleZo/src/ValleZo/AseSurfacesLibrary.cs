@@ -123,7 +123,7 @@ namespace ValleZo
             while(acItem != null)
             {
                 this.lbxSurfaceNames.Items.Add(acItem);
-                acCount = acCount + 01;
+                acCount = acCount + 1;
                 acItem = acSurfaceNames[acCount];
             }
         }
