@@ -26,15 +26,15 @@ namespace GeneralSupport
             // index 5. The X value starts two characters after X and runs to the comma, giving -8,
             // and the Y value runs from two characters past Y up to the closing brace.
             string stringLocation = appLocation.ToString();
-            int indexOfX, indexOfY, indexOfEnd, indexOfSpaceBeforeY;
+            int indexOfX, indexOfY, indexOfEnd, indexOfComma;
             string stringPositionX, stringPositionY;
             
             indexOfX = stringLocation.IndexOf("X");
             indexOfY = stringLocation.IndexOf("Y");
             indexOfEnd = stringLocation.IndexOf("}");
-            indexOfSpaceBeforeY = stringLocation.IndexOf(",");
+            indexOfComma = stringLocation.IndexOf(",");
 
-            stringPositionX = stringLocation.Substring(indexOfX + 2, indexOfSpaceBeforeY - (indexOfX + 2));
+            stringPositionX = stringLocation.Substring(indexOfX + 2, indexOfComma - (indexOfX + 2));
             stringPositionY = stringLocation.Substring(indexOfY + 2, indexOfEnd - (indexOfY + 2));
 
             // Convert.ToInt32 throws a FormatException if the cut text is not a whole number, and
@@ -74,17 +74,17 @@ namespace GeneralSupport
             // giving 1920. The first e is the one in Height, so six characters past it skips
             // eight= and runs to the closing brace, giving 1080.
             string stringSize = appSize.ToString();
-            int indexOfW, indexOfH, indexOfE, indexOfSpaceAfterE, indexOfSpaceBeforeH;
+            int indexOfW, indexOfH, indexOfE, indexOfEnd, indexOfComma;
             string stringWidth, stringHeight;
 
             indexOfW = stringSize.IndexOf("W");
             indexOfH = stringSize.IndexOf("H");
             indexOfE = stringSize.IndexOf("e");
-            indexOfSpaceAfterE = stringSize.IndexOf("}");
-            indexOfSpaceBeforeH = stringSize.IndexOf(",");
+            indexOfEnd = stringSize.IndexOf("}");
+            indexOfComma = stringSize.IndexOf(",");
 
-            stringWidth = stringSize.Substring(indexOfW + 6, indexOfSpaceBeforeH - (indexOfW + 6));
-            stringHeight = stringSize.Substring(indexOfE + 6, indexOfSpaceAfterE - (indexOfE + 6));
+            stringWidth = stringSize.Substring(indexOfW + 6, indexOfComma - (indexOfW + 6));
+            stringHeight = stringSize.Substring(indexOfE + 6, indexOfEnd - (indexOfE + 6));
 
             int width = Convert.ToInt32(stringWidth);
             int height = Convert.ToInt32(stringHeight);
