@@ -306,13 +306,12 @@ namespace ValleZo
                 Array arrayLispArgs = null;
                 arrayLispArgs = myLispArgs.AsArray();
                 TypedValue value = new TypedValue();
-                // argsUB holds the count, not an upper bound: for (getArg 1 "a") it is 2 and the
-                // loop shows arguments 0 and 1.
-                int argsUB = arrayLispArgs.Length;
+                // For (getArg 1 "a") the count is 2 and the loop shows arguments 0 and 1.
+                int argsCount = arrayLispArgs.Length;
                 System.Windows.Forms.MessageBox.Show(
-                  "'" + argsUB.ToString() + "'" +
+                  "'" + argsCount.ToString() + "'" +
                   " arguments were passed to the .NET method." + "\n");
-                for (int ctr = 0; ctr < argsUB; ctr++)
+                for (int ctr = 0; ctr < argsCount; ctr++)
                 {
                     // Each argument gets its own message box showing its TypeCode and value text,
                     // so a call with many arguments means many boxes to dismiss one after another.
@@ -350,7 +349,7 @@ namespace ValleZo
             ObjectIdCollection pSurfaceIds = acCivDoc.GetSurfaceIds();
 
             //Print the Info
-            string acITSCout = string.Format(
+            string acInfoMessage = string.Format(
                 "\nThis drawing contains {0} alignments, {1} sites and {2} surfaces.\n"
                 , pAlignmentIds.Count, pSiteIds.Count, pSurfaceIds.Count);
 
@@ -363,7 +362,7 @@ namespace ValleZo
             Document acDoc = Application.DocumentManager.MdiActiveDocument;
             Editor acEditorCase = acDoc.Editor;
 
-            acEditorCase.WriteMessage(acITSCout);
+            acEditorCase.WriteMessage(acInfoMessage);
             //______________________________________________________
 
         }

@@ -33,7 +33,7 @@ namespace ValleZo
         private void InitializeComponent()
         {
             this.grpPreferences = new System.Windows.Forms.GroupBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnAlignmentFeatures = new System.Windows.Forms.Button();
             this.btnPrefsDesignMarkers = new System.Windows.Forms.Button();
             this.btnPrefsFlowLabels = new System.Windows.Forms.Button();
             this.btnPrefsLinksConnections = new System.Windows.Forms.Button();
@@ -86,7 +86,7 @@ namespace ValleZo
             this.grpPreferences.Controls.Add(this.btnPrefsLinksConnections);
             this.grpPreferences.Controls.Add(this.btnPrefsFlowLabels);
             this.grpPreferences.Controls.Add(this.btnPrefsDesignMarkers);
-            this.grpPreferences.Controls.Add(this.button1);
+            this.grpPreferences.Controls.Add(this.btnAlignmentFeatures);
             this.grpPreferences.Location = new System.Drawing.Point(12, 12);
             this.grpPreferences.Name = "grpPreferences";
             this.grpPreferences.Size = new System.Drawing.Size(270, 200);
@@ -94,15 +94,15 @@ namespace ValleZo
             this.grpPreferences.TabStop = false;
             this.grpPreferences.Text = "Preferences";
             // 
-            // button1
+            // btnAlignmentFeatures
             // 
-            this.button1.Location = new System.Drawing.Point(10, 20);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(120, 23);
-            this.button1.TabIndex = 0;
-            this.button1.Text = "Alignment Features";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnAlignmentFeatures.Location = new System.Drawing.Point(10, 20);
+            this.btnAlignmentFeatures.Name = "btnAlignmentFeatures";
+            this.btnAlignmentFeatures.Size = new System.Drawing.Size(120, 23);
+            this.btnAlignmentFeatures.TabIndex = 0;
+            this.btnAlignmentFeatures.Text = "Alignment Features";
+            this.btnAlignmentFeatures.UseVisualStyleBackColor = true;
+            this.btnAlignmentFeatures.Click += new System.EventHandler(this.btnAlignmentFeatures_Click);
             // 
             // btnPrefsDesignMarkers
             // 
@@ -473,7 +473,7 @@ namespace ValleZo
         #endregion
 
         private System.Windows.Forms.GroupBox grpPreferences;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnAlignmentFeatures;
         private System.Windows.Forms.Button btnPrefsDesignMarkers;
         private System.Windows.Forms.Button btnPrefsFlowLabels;
         private System.Windows.Forms.Button btnPrefsLinksConnections;

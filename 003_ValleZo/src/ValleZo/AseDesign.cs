@@ -52,9 +52,8 @@ namespace ValleZo
         }
 
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnAlignmentFeatures_Click(object sender, EventArgs e)
         {
-            // Despite its generic name, this handler runs the alignment features command.
             AseCommandInterface.aseDesignAlignmentFeatures();   // alignment stations/offsets
         }
         private void btnPrefsDesignMarkers_Click(object sender, EventArgs e)

@@ -32,11 +32,11 @@ namespace ValleZo
 
         public static void RegKeyStoreInt(string KeyName,
                                           string SubKeyName,
-                                          int iMode)
+                                          int iValue)
         {
-            // iMode is boxed as an int, so SetValue stores a DWORD. RegKeyIntegerGet depends on
+            // iValue is boxed as an int, so SetValue stores a DWORD. RegKeyIntegerGet depends on
             // this, because it reads the value back with a direct int cast.
-            Microsoft.Win32.Registry.SetValue(KeyName, SubKeyName, iMode);
+            Microsoft.Win32.Registry.SetValue(KeyName, SubKeyName, iValue);
         }
         public static void RegKeyStoreDouble(string KeyName,
                                              string SubKeyName,

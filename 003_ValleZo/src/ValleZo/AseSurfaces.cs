@@ -184,9 +184,9 @@ namespace ValleZo
 
             // The value is cast straight to string, so a non-string first value throws
             // InvalidCastException.
-            string OSurfaceType = (string)((TypedValue)aArguments.GetValue(0)).Value;
+            string sSurfaceName = (string)((TypedValue)aArguments.GetValue(0)).Value;
 
-            if (DoesSurfaceExist(OSurfaceType))
+            if (DoesSurfaceExist(sSurfaceName))
             {
                 return "Surface is Defined!";
             }
@@ -741,10 +741,10 @@ namespace ValleZo
                 Editor ed = Application.DocumentManager.MdiActiveDocument.Editor;
                 Autodesk.AutoCAD.EditorInput.SelectionSet selSet;
                 ObjectIdCollection oicLayerObjects = new ObjectIdCollection();
-                foreach (string oid in arlUserBreaklineLayers)
+                foreach (string sLayerName in arlUserBreaklineLayers)
                 {
-                    MessageBox.Show("Selecting object on layer = " + oid);
-                    selSet = CS.CsSelection.FilterSelectionUserLayer(oid); // by layer
+                    MessageBox.Show("Selecting object on layer = " + sLayerName);
+                    selSet = CS.CsSelection.FilterSelectionUserLayer(sLayerName); // by layer
                     MessageBox.Show("User layer objects count = " + selSet.Count.ToString());
                     foreach (ObjectId id in selSet.GetObjectIds())
                     {
@@ -769,9 +769,9 @@ namespace ValleZo
                 Autodesk.AutoCAD.EditorInput.SelectionSet selSet;
                 ObjectIdCollection oicLayerObjects = new ObjectIdCollection();
 
-                foreach (string oid in arlUserBreaklineLayers)
+                foreach (string sLayerName in arlUserBreaklineLayers)
                 {
-                    selSet = CS.CsSelection.FilterSelectionUserLayer(oid); // by layer
+                    selSet = CS.CsSelection.FilterSelectionUserLayer(sLayerName); // by layer
                     foreach (ObjectId id in selSet.GetObjectIds())
                     {
                         oicLayerObjects.Add(id);
@@ -798,9 +798,9 @@ namespace ValleZo
                 Autodesk.AutoCAD.EditorInput.SelectionSet selSet;
                 ObjectIdCollection oicLayerObjects = new ObjectIdCollection();
 
-                foreach (string oid in arlUserBreaklineLayers)
+                foreach (string sLayerName in arlUserBreaklineLayers)
                 {
-                    selSet = CS.CsSelection.FilterSelectionUserLayer(oid); // by layer
+                    selSet = CS.CsSelection.FilterSelectionUserLayer(sLayerName); // by layer
                     // A layer with no objects, or a filter that returns null, adds nothing and
                     // does not end the loop; a layer listed twice adds its objects twice.
                     if (selSet != null && selSet.Count > 0)
@@ -931,7 +931,7 @@ namespace ValleZo
             string sReturn = " ";
             // Holds the first line read from the data file; the method returns that name only when
             // it matches an existing surface.
-            string returnNull = "";
+            string sStoredSurfaceName = "";
 
             // get the incoming argurment from the AutoLisp caller
             Array aArguments = Arguments.AsArray();
@@ -951,15 +951,15 @@ namespace ValleZo
                 {
                     
 
-                    returnNull = AseFoldersFiles.aseReadFileFirstLine(CivilDataPath + @"\AseVolumesBaseSurface.txt");
+                    sStoredSurfaceName = AseFoldersFiles.aseReadFileFirstLine(CivilDataPath + @"\AseVolumesBaseSurface.txt");
                     ArrayList arlExistingSurfaces = SurfacesGetDefined2();
                     // The match is exact and case-sensitive against the current surface names, so
                     // a file holding "eg" does not match a surface named "EG" and sends the user
                     // to the selection dialog.
-                    if (arlExistingSurfaces.Contains(returnNull))
+                    if (arlExistingSurfaces.Contains(sStoredSurfaceName))
                     {
-                        sReturn = returnNull;
-                        sSurfaceEG = returnNull;
+                        sReturn = sStoredSurfaceName;
+                        sSurfaceEG = sStoredSurfaceName;
                     }
                     else
                     {
