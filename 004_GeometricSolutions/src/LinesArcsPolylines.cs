@@ -181,16 +181,16 @@ namespace GeometricSolutions {
 				var tv6 = (TypedValue)aLispArgs.GetValue(5);
 				var arcEndAngle = (double)tv6.Value;							// Retrieve the Arc End Angle from Lisp Arguments
 				var tv7 = (TypedValue)aLispArgs.GetValue(6);
-				var dRoteAngle = (double)tv7.Value;							// Retrieve the Arc Sector Angle from Lisp Arguments
+				var dRotationAngle = (double)tv7.Value;							// Retrieve the Arc Sector Angle from Lisp Arguments
 				var dReserved = (double)((TypedValue)aLispArgs.GetValue(7)).Value;		// Retrieve the last real value from Lisp Arguments
 
 				// The start angle plus half the sweep points at the middle of the arc. Example:
 				// start 0 and sector PI give PI/2; with radius 2 and arc center (0,0), the result
 				// is about (0,2).
-				dRoteAngle = arcStartAngle + dRoteAngle / 2;								// Compute the rotation angle of the arc mid point
+				dRotationAngle = arcStartAngle + dRotationAngle / 2;								// Compute the rotation angle of the arc mid point
 				// Cos and Sin take radians, so both angle arguments must be in radians.
-				double midPtX = dArcCenter.X + arcRadius * Math.Cos(dRoteAngle);										// Compute the x coordinate of the arc mid point
-				double midPtY = dArcCenter.Y + arcRadius * Math.Sin(dRoteAngle);										// Compute the y coordinate of the arc mid point
+				double midPtX = dArcCenter.X + arcRadius * Math.Cos(dRotationAngle);										// Compute the x coordinate of the arc mid point
+				double midPtY = dArcCenter.Y + arcRadius * Math.Sin(dRotationAngle);										// Compute the y coordinate of the arc mid point
 
 				// Z is always set to 0, so any elevation on the arc center is dropped and the
 				// result lies in the XY plane.
