@@ -64,7 +64,6 @@ namespace CS
         //QUICK 12-11-21 FOR NEGATIVE LAYERS
         public static SelectionSet FilterSelectionUserLayer20121102(string sLayerName)
         {
-            SelectionSet returnSelectionSetLayer20121102;
             Editor edaF = Application.DocumentManager.MdiActiveDocument.Editor;
             TypedValue[] tvaF = new TypedValue[11];
             // The whole filter reads: not on layer 0, and of type POLYLINE, LINE or FEATURELINE,
@@ -86,8 +85,7 @@ namespace CS
             tvaF.SetValue(new TypedValue((int)DxfCode.Operator, "AND>"), 10);  //NEW
             SelectionFilter sfF = new SelectionFilter(tvaF);
             PromptSelectionResult srF = edaF.SelectAll(sfF);
-            returnSelectionSetLayer20121102 = srF.Value;
-            return returnSelectionSetLayer20121102;
+            return srF.Value;
         }
 
         //QUICK 12-10-26
@@ -105,16 +103,13 @@ namespace CS
         //QUICK 12-10-26
         public static SelectionSet FilterSelectionUserLayer20121026(string sLayerName)
         {
-            SelectionSet returnSelectionSetLayer20121026;
             Editor edaF = Application.DocumentManager.MdiActiveDocument.Editor;
             TypedValue[] tvaF = new TypedValue[1];
-            // Same single-entry layer filter as FilterSelectionUserLayer; storing the result in a
-            // local first does not change what is returned.
+            // Same single-entry layer filter as FilterSelectionUserLayer.
             tvaF.SetValue(new TypedValue((int)DxfCode.LayerName, sLayerName), 0);
             SelectionFilter sfF = new SelectionFilter(tvaF);
             PromptSelectionResult srF = edaF.SelectAll(sfF);
-            returnSelectionSetLayer20121026 = srF.Value;
-            return returnSelectionSetLayer20121026;
+            return srF.Value;
         }
 
         //QUICK

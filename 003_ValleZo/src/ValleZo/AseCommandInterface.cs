@@ -303,8 +303,7 @@ namespace ValleZo
                  "No Arguments passed to the .NET function!");
             else
             {
-                Array arrayLispArgs = null;
-                arrayLispArgs = myLispArgs.AsArray();
+                Array arrayLispArgs = myLispArgs.AsArray();
                 TypedValue value = new TypedValue();
                 // For (getArg 1 "a") the count is 2 and the loop shows arguments 0 and 1.
                 int argsCount = arrayLispArgs.Length;

@@ -29,14 +29,12 @@ namespace ValleZo
                                                    string sExtension, 
                                                    string sFileContents)
         {
-            StreamWriter writer;
-
             // The extension is appended with no dot, so it must include its own. For example,
             // ("C:/Temp", "log", ".txt") writes C:/Temp\log.txt. StreamWriter replaces an existing
             // file and writes UTF-8.
             // Leaving the using block flushes the buffered line to disk and releases the file, also
             // when the write fails.
-            using (writer = new StreamWriter(sPath + "\\" + sFileName + sExtension))
+            using (StreamWriter writer = new StreamWriter(sPath + "\\" + sFileName + sExtension))
             {
                 writer.WriteLine(sFileContents);
             }
@@ -61,14 +59,12 @@ namespace ValleZo
                                                   string sExtension,
                                                   ArrayList arlFileContents)
         {
-            StreamWriter writer;
-
             // Unlike the single-line writer, this one inserts a dot, so the extension is passed
             // without one. "txt" gives name.txt, while ".txt" gives name..txt.
             // Each element is cast to string as it is read, so a non-string element throws
             // InvalidCastException; the using block still closes the file. Lines are written in
             // list order.
-            using (writer = new StreamWriter(sPath + @"\" + sFileName + "."
+            using (StreamWriter writer = new StreamWriter(sPath + @"\" + sFileName + "."
                                                        + sExtension))
             {
                 foreach (string sLine in arlFileContents)

@@ -210,9 +210,7 @@ namespace ValleZo
                 CivilDocument doc = CivilApplication.ActiveDocument;
                 ObjectIdCollection ids = doc.GetSurfaceIds();
 
-                int i = ids.Count;
-
-                if (i > 0)
+                if (ids.Count > 0)
                 {
                     foreach (ObjectId id in ids)
                     {
@@ -899,11 +897,8 @@ namespace ValleZo
                 CivilDocument doc = CivilApplication.ActiveDocument;
                 ObjectIdCollection ids = doc.GetSurfaceIds();
 
-                int i = ids.Count;
-
-                if (i > 0)
+                if (ids.Count > 0)
                 {
-                    Editor ed = Application.DocumentManager.MdiActiveDocument.Editor;
                     foreach (ObjectId id in ids)
                     {
                         Surface acSurface;
